@@ -1,0 +1,13 @@
+namespace UI.Core.Localization
+{
+    /// <summary>
+    /// What a uid names; see SearchKey.
+    /// </summary>
+    public enum ParameterType
+    {
+        Control,
+        Parameter,
+        Collection,
+        Other
+    }
+}
