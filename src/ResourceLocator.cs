@@ -12,10 +12,7 @@ namespace UI.Core
 
         public static void Add(string key, object resource)
         {
-            lock (Resources)
-            {
-                Resources[key] = resource;
-            }
+            Resources[key] = resource;
         }
 
         /// <summary>
@@ -23,10 +20,7 @@ namespace UI.Core
         /// </summary>
         public static T Find<T>(string key)
         {
-            lock (Resources)
-            {
-                return Resources.TryGetValue(key, out var resource) ? (T)resource : default(T);
-            }
+            return Resources.TryGetValue(key, out var resource) ? (T)resource : default(T);
         }
     }
 }

@@ -30,7 +30,7 @@ namespace UI.Core.Tests
             TestStart.Device.HardwareVersion.Header = "HW3";
             Assert.Equal("Sleep mode (HW2)", Translate("150", null, "?"));
 
-            TestStart.Device.ConfigurationVersion = new Version(9, 0, 0, 0);
+            TestStart.Device.ConfigurationVersion = new Version(9, 0);
             Assert.Equal("Sleep mode (9.0)", Translate("150", null, "?"));
 
             TestStart.Device.SpecId = 5;

@@ -15,28 +15,22 @@ namespace EventMessenger
 
         public void Register<T>(Action<T> handler)
         {
-            lock (_handlers)
+            if (!_handlers.TryGetValue(typeof(T), out var handlers))
             {
-                if (!_handlers.TryGetValue(typeof(T), out var handlers))
-                {
-                    _handlers[typeof(T)] = handlers = new List<Delegate>();
-                }
-
-                handlers.Add(handler);
+                _handlers[typeof(T)] = handlers = new List<Delegate>();
             }
+
+            handlers.Add(handler);
         }
 
         public void Send<T>(T message)
         {
-            Delegate[] handlers;
-            lock (_handlers)
+            if (_handlers.TryGetValue(typeof(T), out var handlers))
             {
-                handlers = _handlers.TryGetValue(typeof(T), out var list) ? list.ToArray() : new Delegate[0];
-            }
-
-            foreach (Action<T> handler in handlers)
-            {
-                handler(message);
+                foreach (Action<T> handler in handlers)
+                {
+                    handler(message);
+                }
             }
         }
     }

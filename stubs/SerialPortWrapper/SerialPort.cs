@@ -31,19 +31,13 @@ namespace SerialPortWrapper
         /// </summary>
         public void SetReadings(string request, Dictionary<uint, string> readings)
         {
-            lock (_readings)
-            {
-                _readings[request] = readings;
-            }
+            _readings[request] = readings;
         }
 
         public Task<Dictionary<uint, string>> SendAsync(string request, CancellationToken cancellationToken)
         {
-            lock (_readings)
-            {
-                _readings.TryGetValue(request, out var readings);
-                return Task.FromResult(IsOpen ? readings : null);
-            }
+            _readings.TryGetValue(request, out var readings);
+            return Task.FromResult(IsOpen ? readings : null);
         }
     }
 }

@@ -20,7 +20,7 @@ namespace UI.Core.Controls.Dependencies
 
         public void OnIoElement(IoItem ioItem, IoTrackItem trackItem)
         {
-            var header = ResourceLocator.Find<CurrentDevice>("CurrentDevice")?.HardwareVersion?.Header;
+            var header = ResourceLocator.Find<CurrentDevice>("CurrentDevice").HardwareVersion?.Header;
             trackItem.IsVisible = string.IsNullOrEmpty(ioItem.Hardware) || _hardwareVersionInterpreter.ParseHardwareVersions(ioItem.Hardware).Contains(header);
         }
     }
