@@ -60,8 +60,10 @@ namespace UI.Core.Tests
             Assert.Equal("Sleeps after 5 s, up to 50 s", optionTooltip.ToolTipBody);
             Assert.Null(optionTooltip.HelpObject);
 
+            Assert.Equal("151", Assert.IsType<ToolTipObject>(Translate("151.2.300.Tooltip", "?", null)).Id);
             var headerOnly = Assert.IsType<ToolTipObject>(Translate("300.5.Tooltip", "No help", null));
             Assert.Equal("No help", headerOnly.ToolTipBody);
+            Assert.Equal("300", headerOnly.Id);
         }
 
         [Fact]

@@ -92,9 +92,8 @@ namespace UI.Core.Localization
 
         protected override void OnUnload()
         {
-            // Only parameters are cleared. Because OnLoad skips existing keys, a reload keeps the
-            // old control entries rather than the new ones.
             _parametersHashtable.Clear();
+            _controlsHashtable.Clear();
         }
 
         protected override object OnTranslate(string uid, string vid, object fallbackValue, Type type, params object[] parameters)
@@ -119,9 +118,9 @@ namespace UI.Core.Localization
                     return fallbackValue;
                 }
 
-                // This overwrites the Id of the shared collection entry in the table. Later
-                // results built from that entry carry the most recently requested primary key.
-                parameter.Id = searchKey.PrimaryKey;
+                // A copy carries the requested primary key, so the shared collection entry in the
+                // table keeps its own Id.
+                parameter = new Parameter { Id = searchKey.PrimaryKey, Labels = parameter.Labels, Tooltips = parameter.Tooltips, Description = parameter.Description, Options = parameter.Options };
             }
 
             // A single-part uid with labels returns the plain label text, not a ToolTipObject.
