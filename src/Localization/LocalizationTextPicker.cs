@@ -14,7 +14,7 @@ namespace UI.Core.Localization
         public string GetLocalizedText(IEnumerable<Text> texts, object defaultValue, string deviceHwVersion, System.Version configurationVersion, int deviceSpecId)
         {
             // The list is reversed so that later entries in the XML take priority.
-            var allTexts = texts.Reverse().ToArray().ToList();
+            var allTexts = texts.Reverse().ToList();
             allTexts.RemoveAll(x => x.HasHardware && !x.HardwareVersions.Contains(deviceHwVersion));
             allTexts.RemoveAll(x => x.HasVersion && configurationVersion.ZeroOutUndefinedNumbers() < x.Version.ZeroOutUndefinedNumbers());
             allTexts.RemoveAll(x => x.HasSpec && deviceSpecId != x.SpecDependant);

@@ -66,7 +66,7 @@ namespace UI.Core.Localization
                         return ParameterType.Parameter;
                     }
 
-                    if (int.TryParse(_keys[0], out int groupId) && _keys.Length >= 3)
+                    if (_keys.Length >= 3)
                     {
                         return ParameterType.Collection;
                     }

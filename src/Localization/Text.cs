@@ -29,8 +29,7 @@ namespace UI.Core.Localization
             {
                 if (string.IsNullOrEmpty(Hardware))
                 {
-                    ICollection<string> all = new List<string>();
-                    return all;
+                    return new List<string>();
                 }
 
                 return _hardwareVersionInterpreter.ParseHardwareVersions(Hardware);
@@ -65,7 +64,7 @@ namespace UI.Core.Localization
                     return _version;
                 }
 
-                return new System.Version(0, 0);
+                return DefaultVersion;
             }
         }
 

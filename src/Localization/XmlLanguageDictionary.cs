@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
-using Configuration.Generator.Extensions;
 using FMB.Portation;
 using Jalterex.Functional;
 using Jalterex.Wpf.Localization;
@@ -248,7 +247,7 @@ namespace UI.Core.Localization
             {
                 return ReplaceTooltip(target.ToString(), parameters);
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return target;
             }
@@ -291,7 +290,7 @@ namespace UI.Core.Localization
                     ? propertyValue
                     : System.ComponentModel.TypeDescriptor.GetConverter(type).ConvertFromString(propertyValue.ToString());
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return defaultValue;
             }
