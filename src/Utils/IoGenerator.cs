@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Configuration.Generator;
 using Configuration.Generator.Shared.XmlModels;
+using Jalterex.Functional;
 using log4net;
-using SerialPortWrapper;
 using Jalterex.WPF.Base.UserControls.StateSwitch;
 using Jalterex.Wpf.Localization;
 using Unity;
@@ -45,14 +47,14 @@ namespace UI.Core.Utils
         /// controls are already replaced by then. The model's Show* flags are only ever set to true
         /// here, so a column appears as soon as one row uses it.
         /// </summary>
-        public Jalterex.Functional.Result CreateControls(IoConfiguration configuration,
+        public Result CreateControls(IoConfiguration configuration,
             Action<StateItemBase, IoItem, IoTrackItem> onItemMouseUpPredicate = null, bool customControl = true)
         {
             _commandMask = configuration.CommandMask;
             _external = configuration.ExternalData;
             _model.Controls = Generators.GenerateControls(configuration.UiControls, _configurationProvider);
             if (configuration.IoItems.Count == 0)
-                return Jalterex.Functional.Result.Fail("Empty io configuration");
+                return Result.Fail("Empty io configuration");
 
             // A custom-control model gets an empty name. InfiniteScan matches the name against
             // "can" and "obd", so such a model never enables program-number scan, and in external
@@ -172,7 +174,7 @@ namespace UI.Core.Utils
                 _model.IoTrackItems.Add(trackItem);
             }
 
-            return Jalterex.Functional.Result.Ok();
+            return Result.Ok();
         }
 
         /// <summary>
@@ -193,7 +195,7 @@ namespace UI.Core.Utils
 
             while (!cancellationToken.IsCancellationRequested)
             {
-                Jalterex.Functional.Result<System.Collections.Generic.List<ResponseValue>> result;
+                Result<List<ResponseValue>> result;
                 // When a command mask is set and the device supports extended status data, the
                 // extended status group takes precedence over the IO, OBD and LVCAN requests.
                 if (!string.IsNullOrEmpty(_commandMask) &&
@@ -246,7 +248,7 @@ namespace UI.Core.Utils
                         // Rows with a priority switch match on the switch's property id, and all
                         // other rows match on their label's PropertyId. The first match wins, and
                         // values with no matching row are ignored.
-                        var item = System.Linq.Enumerable.FirstOrDefault(_model.IoTrackItems,
+                        var item = _model.IoTrackItems.FirstOrDefault(
                             x => x.Priority == null ? Convert.ToUInt32(x.Name.PropertyId) == rawValue.Key : x.Priority.Property.Id == rawValue.Key);
 
                         if (item != null)
